@@ -103,7 +103,7 @@ namespace FaceEDL
             if (edlDef.stringEntry != null)
             {
                 var _words = edlDef.stringEntry.Split(split, StringSplitOptions.RemoveEmptyEntries);
-                if (_words.Length > 3 && _words[0].StartsWith("0"))
+                if (_words.Length > 3 && Char.IsDigit(_words[0][0]))
                 {
                     edlDef.index = _words[0];
                     edlDef.title = _words[1];
