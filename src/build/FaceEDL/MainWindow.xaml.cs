@@ -47,17 +47,17 @@ namespace FaceEDL
         {
             //Doc to be displayed in txtbox
             FlowDocument doc = new FlowDocument();
-            Paragraph aa;
+            Paragraph paragraph;
             foreach(edlEntry edl in edlOutput)
             {
-                aa = new Paragraph();
-                aa.Foreground = Brushes.White;
+                paragraph = new Paragraph();
+                paragraph.Foreground = Brushes.White;
                 if (!edl.isTimecode())
                 {
-                    aa.Foreground = Brushes.Gray;
+                    paragraph.Foreground = Brushes.Gray;
                 }
-                aa.Inlines.Add(new Run(edl.stringEntry));
-                doc.Blocks.Add(aa);
+                paragraph.Inlines.Add(new Run(edl.stringEntry));
+                doc.Blocks.Add(paragraph);
             }
             txtEdlOutput.Document = doc;
         }
