@@ -46,8 +46,7 @@ namespace FaceEDL
 		/// </returns>
 		protected override Window CreateMainWindow()
 		{
-			MainWindow window = new MainWindow();
-			return window;
+			return new MainWindow();
 		}
 		#endregion
 	}

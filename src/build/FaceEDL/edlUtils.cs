@@ -24,8 +24,7 @@ namespace FaceEDL
         }
         private static string[] ReadFile(string mFile)
         {
-            string[] mEDL = File.ReadAllLines(mFile);
-            return mEDL;
+            return File.ReadAllLines(mFile);
 
         }
         private static void processEDLs()
